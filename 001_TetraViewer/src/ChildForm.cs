@@ -6,7 +6,7 @@ using System.IO;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using Win32PictureBox;
-using Win32PictureBox.Win32Support;
+using static Win32PictureBox.Win32Support;
 using System.Collections;
 
 namespace TetraViewer
@@ -441,11 +441,11 @@ namespace TetraViewer
         private string GetScaleString()
         {
             String ImageScaleString = "";
-            if (SizeMode == Win32PictureBoxSizeMode.VerticalHorizon)
+            if (SizeMode == Win32PictureBoxSizeMode.AutoStretchAspectSave)
             {
                 ImageScaleString = "ウィンドウに合わせる(縦横比保存)";
             }
-            else if (SizeMode == Win32PictureBoxSizeMode.Zoom)
+            else if (SizeMode == Win32PictureBoxSizeMode.AutoStretch)
             {
                 ImageScaleString = "ウィンドウに合わせる";
             }
@@ -495,7 +495,7 @@ namespace TetraViewer
             TitleNameString += System.IO.Path.GetFileName(_fileName);
 
 
-            this.Text = String.Format("{0}", TitleNameString);
+            this.Text = String.Format("{0} {1}", TitleNameString, NumString);
 
 
         }

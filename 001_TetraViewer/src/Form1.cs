@@ -62,14 +62,6 @@ namespace TetraViewer
             this.toolStripComboBoxZoom.SelectedIndexChanged += new EventHandler(this.ComboBox_SelectedIndexChanged);
             this.toolStripComboBoxZoom.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ComboBox_KeyDown);
             
-			// Index 0 is the program path, so only the arguments after it are opened. These files
-			// are opened before the plug-ins below are loaded.
-			String[] args = System.Environment.GetCommandLineArgs();
-			for (int i=1;i<args.Length ;i++ )
-			{
-				NewChildForm(args[i]);
-			}
-
             //プラグイン
             string curDir = System.Windows.Forms.Application.StartupPath;
             DirectoryInfo curDirInfo = new DirectoryInfo(curDir);
@@ -83,6 +75,14 @@ namespace TetraViewer
                     int res = Spi_LoadPlugin(fileInfo.FullName);
                 }
             }
+
+			// Index 0 is the program path, so only the arguments after it are opened. These files
+			// are opened after the plug-ins above are loaded, so the plug-ins can read them.
+			String[] args = System.Environment.GetCommandLineArgs();
+			for (int i=1;i<args.Length ;i++ )
+			{
+				NewChildForm(args[i]);
+			}
 
             //OpenFileDialog 初期設定
             string[] extList = new Misc().GetExtList();
@@ -268,10 +268,10 @@ namespace TetraViewer
                         str = chForm.ImageScale.ToString() + "倍";
                     }
                     break;
-                case Win32PictureBox.Win32PictureBoxSizeMode.AutoAspectRatioKeep:
+                case Win32PictureBox.Win32PictureBoxSizeMode.AutoStretchAspectSave:
                     str = "ウィンドウに合わせる(縦横比保存)";
                     break;
-                case Win32PictureBox.Win32PictureBoxSizeMode.AutoSizeAdjust:
+                case Win32PictureBox.Win32PictureBoxSizeMode.AutoStretch:
                     str = "ウィンドウに合わせる";
                     break;
                 default:
@@ -290,7 +290,7 @@ namespace TetraViewer
             if (chForm == null) return;
 
             this.SetActiveImageScaleToComboBoxItemZoom();
-            this.toolStripMenuItemAutoStretch.Checked = (chForm.SizeMode == Win32PictureBox.Win32PictureBoxSizeMode.AutoAspectRatioKeep);
+            this.toolStripMenuItemAutoStretch.Checked = (chForm.SizeMode == Win32PictureBox.Win32PictureBoxSizeMode.AutoStretchAspectSave);
         }
 
         private void RefreshActiveWindowImageInfo()
@@ -405,7 +405,7 @@ namespace TetraViewer
             foreach (Form childForm in this.GetTargetChildForms())
             {
                 ChildForm ch = (ChildForm)childForm;
-                ch.SizeMode = Win32PictureBox.Win32PictureBoxSizeMode.AutoAspectRatioKeep;
+                ch.SizeMode = Win32PictureBox.Win32PictureBoxSizeMode.AutoStretchAspectSave;
             }
             this.SetActiveImageScaleToComboBoxItemZoom();
         }
