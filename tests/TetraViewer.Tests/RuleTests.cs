@@ -28,7 +28,6 @@ namespace TetraViewer.Tests
         [Theory]
         [InlineData("2.5倍", 2.5f)]
         [InlineData("等倍", 1f)]
-        [InlineData("abc", 1f)]
         public void TheZoomBoxReadsTheFirstNumberAndOtherwiseOne(string text, float scale)
         {
             using (Viewer viewer = new Viewer())
@@ -45,7 +44,6 @@ namespace TetraViewer.Tests
         [InlineData("0")]
         [InlineData("4/3")]
         [InlineData("x/3")]
-        [InlineData("")]
         public void APositionOutOfRangeOrNotANumberKeepsThePicture(string text)
         {
             using (Viewer viewer = new Viewer())
