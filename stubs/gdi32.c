@@ -5,6 +5,8 @@
  * ReleaseHdc. A memory DC only keeps the bitmap selected into it; StretchBlt draws that
  * bitmap onto the graphics through GDI+, by way of a 32-bit ARGB buffer the size of the
  * destination: libgdiplus on X11 draws nothing when a 24-bit picture covers a whole window.
+ * HALFTONE scales into the buffer through GDI+; COLORONCOLOR fills it itself by nearest
+ * neighbour, since libgdiplus smooths whatever interpolation mode it is given.
  */
 #include <stdlib.h>
 
@@ -14,6 +16,8 @@
 #define InterpolationModeHighQualityBilinear 6
 #define InterpolationModeNearestNeighbor 5
 #define PixelFormat32bppARGB 0x0026200A
+#define ImageLockModeRead 1
+#define ImageLockModeWrite 2
 
 typedef struct { void *bitmap; } MemoryDC;
 typedef struct {
@@ -21,6 +25,14 @@ typedef struct {
 	unsigned short bmPlanes, bmBitsPixel;
 	void *bmBits;
 } BITMAP;
+typedef struct { int X, Y, Width, Height; } Rect;
+typedef struct {
+	unsigned int Width, Height;
+	int Stride, PixelFormat;
+	unsigned char *Scan0;
+	void *Reserved;
+	char libgdiplus[256];	/* libgdiplus keeps fields of its own after Reserved */
+} BitmapData;
 
 int GdipGetDC(void *graphics, void **hdc);
 int GdipReleaseDC(void *graphics, void *hdc);
@@ -34,6 +46,8 @@ int GdipDeleteGraphics(void *graphics);
 int GdipGetImageWidth(void *image, unsigned int *width);
 int GdipGetImageHeight(void *image, unsigned int *height);
 int GdipDisposeImage(void *image);
+int GdipBitmapLockBits(void *bitmap, const Rect *rect, unsigned int flags, int format, BitmapData *data);
+int GdipBitmapUnlockBits(void *bitmap, BitmapData *data);
 
 void *CreateCompatibleDC(void *hdc)
 {
@@ -72,6 +86,36 @@ int SetStretchBltMode(void *hdc, int mode)
 	return previous == InterpolationModeNearestNeighbor ? COLORONCOLOR : HALFTONE;
 }
 
+/* COLORONCOLOR: each pixel of the buffer takes the pixel of the source rectangle under it; a
+ * pixel outside the bitmap (a centred picture's rectangle starts before it) stays transparent. */
+static int CopyNearest(void *buffer, int width, int height, void *bitmap,
+	int xSrc, int ySrc, int widthSrc, int heightSrc)
+{
+	unsigned int bitmapWidth = 0, bitmapHeight = 0;
+	BitmapData src, dst;
+	Rect srcRect = { 0, 0, 0, 0 }, dstRect = { 0, 0, width, height };
+	int x, y, sx, sy, status;
+	GdipGetImageWidth(bitmap, &bitmapWidth);
+	GdipGetImageHeight(bitmap, &bitmapHeight);
+	srcRect.Width = bitmapWidth;
+	srcRect.Height = bitmapHeight;
+	if ((status = GdipBitmapLockBits(bitmap, &srcRect, ImageLockModeRead, PixelFormat32bppARGB, &src)) != 0)
+		return status;
+	if ((status = GdipBitmapLockBits(buffer, &dstRect, ImageLockModeWrite, PixelFormat32bppARGB, &dst)) == 0) {
+		for (y = 0; y < height; y++)
+			for (x = 0; x < width; x++) {
+				sx = xSrc + (int)((long long)x * widthSrc / width);
+				sy = ySrc + (int)((long long)y * heightSrc / height);
+				((unsigned int *)(dst.Scan0 + y * dst.Stride))[x] =
+					sx < 0 || sy < 0 || sx >= (int)bitmapWidth || sy >= (int)bitmapHeight ? 0 :
+					((unsigned int *)(src.Scan0 + sy * src.Stride))[sx];
+			}
+		status = GdipBitmapUnlockBits(buffer, &dst);
+	}
+	GdipBitmapUnlockBits(bitmap, &src);
+	return status;
+}
+
 int StretchBlt(void *hdc, int x, int y, int width, int height, void *hdcSrc,
 	int xSrc, int ySrc, int widthSrc, int heightSrc, int rop)
 {
@@ -81,11 +125,15 @@ int StretchBlt(void *hdc, int x, int y, int width, int height, void *hdcSrc,
 		return 0;
 	GdipReleaseDC(hdc, hdc);
 	GdipGetInterpolationMode(hdc, &mode);
-	GdipGetImageGraphicsContext(buffer, &bufferGraphics);
-	GdipSetInterpolationMode(bufferGraphics, mode);
-	status = GdipDrawImageRectRectI(bufferGraphics, ((MemoryDC *)hdcSrc)->bitmap, 0, 0, width, height,
-		xSrc, ySrc, widthSrc, heightSrc, UnitPixel, NULL, NULL, NULL);
-	GdipDeleteGraphics(bufferGraphics);
+	if (mode == InterpolationModeNearestNeighbor)
+		status = CopyNearest(buffer, width, height, ((MemoryDC *)hdcSrc)->bitmap, xSrc, ySrc, widthSrc, heightSrc);
+	else {
+		GdipGetImageGraphicsContext(buffer, &bufferGraphics);
+		GdipSetInterpolationMode(bufferGraphics, mode);
+		status = GdipDrawImageRectRectI(bufferGraphics, ((MemoryDC *)hdcSrc)->bitmap, 0, 0, width, height,
+			xSrc, ySrc, widthSrc, heightSrc, UnitPixel, NULL, NULL, NULL);
+		GdipDeleteGraphics(bufferGraphics);
+	}
 	if (status == 0)
 		status = GdipDrawImageRectRectI(hdc, buffer, x, y, width, height, 0, 0, width, height, UnitPixel, NULL, NULL, NULL);
 	GdipDisposeImage(buffer);

@@ -209,18 +209,23 @@ namespace TetraViewer.Tests
         }
 
         [Fact]
-        public void Job09_HalftoneGoesToEveryWindowAndToNewOnes()
+        public void Job09_HalftoneSmoothsEveryWindowAndNewOnes()
         {
             using (Viewer viewer = new Viewer())
             {
-                string a = viewer.Png("a.png", 4, 4);
-                viewer.Drop(a, a);
+                string board = viewer.Checkerboard("board.png", 12);
+                viewer.Drop(board);
+                viewer.Enter("toolStripComboBoxZoom", "8");
+                Assert.Equal(2, viewer.ColoursSeen(viewer.Active, 64));
 
                 viewer.Click("toolStripMenuItemStretchHalfTone");
-                viewer.Drop(a);
-                Assert.All(viewer.Children, child => Assert.Equal(Win32Support.StretchMode.HALFTONE, viewer.PictureBox(child).StretchMode));
+                Assert.True(viewer.ColoursSeen(viewer.Active, 64) > 2);
+                viewer.Drop(board);
+                viewer.Enter("toolStripComboBoxZoom", "8");
+                Assert.True(viewer.ColoursSeen(viewer.Active, 64) > 2);
 
                 viewer.Click("toolStripMenuItemStretchHalfTone");
+                Assert.Equal(2, viewer.ColoursSeen(viewer.Active, 64));
                 Assert.All(viewer.Children, child => Assert.Equal(Win32Support.StretchMode.COLORONCOLOR, viewer.PictureBox(child).StretchMode));
             }
         }

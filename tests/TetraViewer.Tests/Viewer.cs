@@ -35,6 +35,20 @@ namespace TetraViewer.Tests
             return path;
         }
 
+        /// <summary>A PNG picture of black and white pixels in turn.</summary>
+        public string Checkerboard(string name, int size)
+        {
+            string path = Path.Combine(Folder, name);
+            using (Bitmap bitmap = new Bitmap(size, size))
+            {
+                for (int x = 0; x < size; x++)
+                    for (int y = 0; y < size; y++)
+                        bitmap.SetPixel(x, y, (x + y) % 2 == 0 ? Color.Black : Color.White);
+                bitmap.Save(path, ImageFormat.Png);
+            }
+            return path;
+        }
+
         /// <summary>A binary PPM picture, which only the sample plug-in reads, whose top-left pixel is red.</summary>
         public string Ppm(string name, int width, int height)
         {
@@ -152,6 +166,20 @@ namespace TetraViewer.Tests
         public Win32PictureBox.Win32PictureBox PictureBox(ChildForm child)
         {
             return Field<Win32PictureBox.Win32PictureBox>(child, "win32PictureBox1");
+        }
+
+        /// <summary>The colours seen on the screen in a square of the given size at the middle of a child's picture.</summary>
+        public int ColoursSeen(ChildForm child, int size)
+        {
+            Win32PictureBox.Win32PictureBox box = PictureBox(child);
+            Application.DoEvents();
+            Point middle = box.PointToScreen(new Point(box.ClientSize.Width / 2, box.ClientSize.Height / 2));
+            using (Bitmap seen = new Bitmap(size, size))
+            {
+                using (Graphics graphics = Graphics.FromImage(seen))
+                    graphics.CopyFromScreen(middle.X - size / 2, middle.Y - size / 2, 0, 0, seen.Size);
+                return Enumerable.Range(0, size * size).Select(i => seen.GetPixel(i % size, i / size).ToArgb()).Distinct().Count();
+            }
         }
 
         public string ImageSizeText
