@@ -688,9 +688,9 @@ namespace TetraViewer
 
         private void ToolStripMenuItemHelpUsage_Click(object sender, EventArgs e)
         {
-            // The help file is opened through its shell association, and the path is taken
-            // relative to the current working directory.
-            Process.Start("tetraviewer_usage.mht");
+            // The help file is opened through its shell association, from the program's folder,
+            // whatever the working directory is.
+            Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "tetraviewer_usage.mht"));
         }
 
 

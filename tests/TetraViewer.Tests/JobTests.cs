@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -345,6 +346,20 @@ namespace TetraViewer.Tests
 
                 Assert.Equal(new[] { Application.ProductName, "Version " + Application.ProductVersion, "-", "http://www.famfamfam.com/lab/icons/silk/" }, labels);
                 Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tetraviewer_usage.mht")));
+
+                // Started from another folder, ヘルプ still finds the help file: Mono here can't open it,
+                // but its refusal is not error 2, "file not found".
+                string folder = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = viewer.Folder;
+                try
+                {
+                    Win32Exception refused = Record.Exception(() => viewer.Click("ToolStripMenuItemHelpUsage")) as Win32Exception;
+                    Assert.NotEqual(2, refused == null ? 0 : refused.NativeErrorCode);
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = folder;
+                }
             }
         }
 
