@@ -75,6 +75,8 @@ namespace Win32PictureBox
 				}
 				if(_hBitmap!=IntPtr.Zero)
 					Win32Support.DeleteObject(_hBitmap);
+				_handOpenCursor.Dispose();
+				_handCloseCursor.Dispose();
 
 			}
 			base.Dispose( disposing );
@@ -167,7 +169,7 @@ namespace Win32PictureBox
 		[
 		Description("拡大縮小モード。HALFTONEに設定するとスクロール速度が低下します。通常はCOLORONCOLORを設定してください"),
 		Category("Win32PictureBox"),
-		DefaultValue(typeof(Win32Support.StretchMode),"Win32Support.StretchMode.COLORONCOLOR"),
+		DefaultValue(typeof(Win32Support.StretchMode),"COLORONCOLOR"),
 		]
 		public Win32Support.StretchMode StretchMode{
 			get{
@@ -207,16 +209,23 @@ namespace Win32PictureBox
 			get{
 				Image p=null;
 				// Each read builds a new Image from the handle, so the caller owns the result and
-				// should dispose it.
-				p=Image.FromHbitmap(_hBitmap);
+				// should dispose it. With no picture it is null.
+				if(_hBitmap!=IntPtr.Zero)
+					p=Image.FromHbitmap(_hBitmap);
 				return p;
 			}
 			// The old native bitmap is deleted before it is replaced. The control keeps its own
 			// GDI copy made from the Bitmap, so the caller still owns and disposes the Image it
-			// passed in.
+			// passed in. null clears the picture.
 			set{
 				if(_hBitmap!=IntPtr.Zero)
 					Win32Support.DeleteObject(_hBitmap);
+				if(value==null){
+					_hBitmap=IntPtr.Zero;
+					_bmpSize=new Size(0,0);
+					panelImage.Invalidate();
+					return;
+				}
 				Bitmap p=(Bitmap)value;
 				_hBitmap=p.GetHbitmap();
 				_bmpSize.Width=p.Width;
@@ -429,7 +438,8 @@ namespace Win32PictureBox
 			// Negative offset for the sub-pixel remainder of the scroll position, so the first
 			// source pixel starts partly off the panel and scrolling stays smooth when zoomed in.
 			Point pTop=new Point(-(int)(_imageTop.X%_imageScale.Width),-(int)(_imageTop.Y%_imageScale.Height));
-			StretchBlt(panelImage.CreateGraphics(),pTop,pSize,_hBitmap,p,top,Win32Support.TernaryRasterOperations.SRCCOPY);
+			using(Graphics g=panelImage.CreateGraphics())
+				StretchBlt(g,pTop,pSize,_hBitmap,p,top,Win32Support.TernaryRasterOperations.SRCCOPY);
 		}
 		/// <summary>
 		/// sizeModeによって表示画像の位置・拡大率を調整

@@ -62,6 +62,10 @@ namespace TetraViewer.Tests
             Assert.Equal(20, Viewer.Field<VScrollBar>(box, "vScrollBar").Width);
             box.EnabledScrollBar = false;
             Assert.Equal(0, Viewer.Field<VScrollBar>(box, "vScrollBar").Width);
+
+            // Setting no picture clears it and keeps no handle.
+            box.Image = null;
+            Assert.Equal(IntPtr.Zero, box.Hbitmap);
         }
 
         [Fact]
