@@ -39,26 +39,26 @@ namespace TetraViewer
         #endregion
 
         #region EventHandler
-        private System.EventHandler _imageScaleChageEvent;
+        private System.EventHandler _imageScaleChangeEvent;
 
         /// <summary>
         /// スケールが変更されたときに発生するイベント
         /// </summary>
-        public event System.EventHandler ImageScaleChageEvent
+        public event System.EventHandler ImageScaleChangeEvent
         {
             // Synchronized locks this instance, so concurrent add and remove calls cannot lose a
             // handler.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                _imageScaleChageEvent = (System.EventHandler)
-                System.Delegate.Combine(_imageScaleChageEvent, value);
+                _imageScaleChangeEvent = (System.EventHandler)
+                System.Delegate.Combine(_imageScaleChangeEvent, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                _imageScaleChageEvent = (System.EventHandler)
-                System.Delegate.Remove(_imageScaleChageEvent, value);
+                _imageScaleChangeEvent = (System.EventHandler)
+                System.Delegate.Remove(_imageScaleChangeEvent, value);
             }
         }
         #endregion
@@ -209,7 +209,7 @@ namespace TetraViewer
                 ChangeTitleString();
                 // Listeners are notified on every assignment, even when the clamped value equals
                 // the current scale.
-                _imageScaleChageEvent(this, System.EventArgs.Empty);
+                _imageScaleChangeEvent(this, System.EventArgs.Empty);
             }
         }
 
@@ -227,7 +227,7 @@ namespace TetraViewer
                 {
                     win32PictureBox1.SizeMode = value;
                     ChangeTitleString();
-                    _imageScaleChageEvent(this, System.EventArgs.Empty);
+                    _imageScaleChangeEvent(this, System.EventArgs.Empty);
                 }
             }
         }
@@ -270,7 +270,7 @@ namespace TetraViewer
             InitializeComponent();
         }
         //実際に使われる部分
-        public ChildForm(String fname, Form mdiParemt)
+        public ChildForm(String fname, Form mdiParent)
         {
             InitializeComponent();
 

@@ -158,7 +158,7 @@ namespace TetraViewer
 			childForm.KeyDown += new KeyEventHandler(this.formChild_KeyDown);
 			childForm.KeyUp += new KeyEventHandler(this.formChild_KeyUp);
 
-            childForm.ImageScaleChageEvent += new EventHandler(this.formChild_ImageScaleChageEvent);
+            childForm.ImageScaleChangeEvent += new EventHandler(this.formChild_ImageScaleChangeEvent);
 
 			// Writes the backing field rather than the property, so the link check marks stay on
 			// while the new window takes its size mode and scale, and the field is set back to
@@ -579,7 +579,7 @@ namespace TetraViewer
 			}
 		}
 
-        private void formChild_ImageScaleChageEvent(object sender, EventArgs e)
+        private void formChild_ImageScaleChangeEvent(object sender, EventArgs e)
         {
             this.RefreshActiveWindowZoomInfo();
         }
@@ -764,7 +764,7 @@ namespace TetraViewer
         private ToolStripTextBox toolStripTextBoxImagePosInDir;
         private ToolStripMenuItem ToolStripMenuItemHelpUsage;
         private ToolStripButton toolStripButtonFileOpen;
-        private ToolStripButton toolStripButtonWidowCloseAll;
+        private ToolStripButton toolStripButtonWindowCloseAll;
         private ToolStripSeparator toolStripSeparator8;
 
 
@@ -804,7 +804,7 @@ namespace TetraViewer
             this.ToolStripMenuItemHelpUsage = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripToolBar = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonFileOpen = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonWidowCloseAll = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonWindowCloseAll = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButtonWindowTileVertical = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonWindowTileHorizontal = new System.Windows.Forms.ToolStripButton();
@@ -1100,7 +1100,7 @@ namespace TetraViewer
             this.toolStripToolBar.Dock = DockStyle.None;
             this.toolStripToolBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripButtonFileOpen,
-            this.toolStripButtonWidowCloseAll,
+            this.toolStripButtonWindowCloseAll,
             this.toolStripSeparator8,
             this.toolStripButtonWindowTileVertical,
             this.toolStripButtonWindowTileHorizontal,
@@ -1135,16 +1135,16 @@ namespace TetraViewer
             this.toolStripButtonFileOpen.ToolTipText = "画像ファイルを開きます";
             this.toolStripButtonFileOpen.Click += new System.EventHandler(this.menuItemFileOpen_Click);
             // 
-            // toolStripButtonWidowCloseAll
+            // toolStripButtonWindowCloseAll
             // 
-            this.toolStripButtonWidowCloseAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonWidowCloseAll.Image = global::TetraViewer.Properties.Resources.cross;
-            this.toolStripButtonWidowCloseAll.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButtonWidowCloseAll.Name = "toolStripButtonWidowCloseAll";
-            this.toolStripButtonWidowCloseAll.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonWidowCloseAll.Text = "全て閉じる";
-            this.toolStripButtonWidowCloseAll.ToolTipText = "全ての画像ファイルを閉じます";
-            this.toolStripButtonWidowCloseAll.Click += new System.EventHandler(this.menuItemWindowCloseAll_Click);
+            this.toolStripButtonWindowCloseAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonWindowCloseAll.Image = global::TetraViewer.Properties.Resources.cross;
+            this.toolStripButtonWindowCloseAll.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonWindowCloseAll.Name = "toolStripButtonWindowCloseAll";
+            this.toolStripButtonWindowCloseAll.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonWindowCloseAll.Text = "全て閉じる";
+            this.toolStripButtonWindowCloseAll.ToolTipText = "全ての画像ファイルを閉じます";
+            this.toolStripButtonWindowCloseAll.Click += new System.EventHandler(this.menuItemWindowCloseAll_Click);
             // 
             // toolStripSeparator8
             // 

@@ -40,7 +40,7 @@ namespace Win32PictureBox
 		private System.Windows.Forms.VScrollBar vScrollBar;
 		private System.Windows.Forms.Panel panelImage;
 		private System.Windows.Forms.Panel panelhScrollBar;
-		private System.Windows.Forms.Panel panelScroollBarSpace;
+		private System.Windows.Forms.Panel panelScrollBarSpace;
 
 		#endregion
 
@@ -92,7 +92,7 @@ namespace Win32PictureBox
 			this.vScrollBar = new System.Windows.Forms.VScrollBar();
 			this.panelImage = new System.Windows.Forms.Panel();
 			this.panelhScrollBar = new System.Windows.Forms.Panel();
-			this.panelScroollBarSpace = new System.Windows.Forms.Panel();
+			this.panelScrollBarSpace = new System.Windows.Forms.Panel();
 			this.panelhScrollBar.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -130,21 +130,21 @@ namespace Win32PictureBox
 			// 
 			this.panelhScrollBar.Controls.AddRange(new System.Windows.Forms.Control[] {
 			this.hScrollBar,
-			this.panelScroollBarSpace});
+			this.panelScrollBarSpace});
 			this.panelhScrollBar.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panelhScrollBar.Location = new System.Drawing.Point(0, 392);
 			this.panelhScrollBar.Name = "panelhScrollBar";
 			this.panelhScrollBar.Size = new System.Drawing.Size(360, 16);
 			this.panelhScrollBar.TabIndex = 3;
 			// 
-			// panelScroollBarSpace
+			// panelScrollBarSpace
 			// 
-			this.panelScroollBarSpace.BackColor = System.Drawing.Color.LightGray;
-			this.panelScroollBarSpace.Dock = System.Windows.Forms.DockStyle.Right;
-			this.panelScroollBarSpace.Location = new System.Drawing.Point(344, 0);
-			this.panelScroollBarSpace.Name = "panelScroollBarSpace";
-			this.panelScroollBarSpace.Size = new System.Drawing.Size(16, 16);
-			this.panelScroollBarSpace.TabIndex = 1;
+			this.panelScrollBarSpace.BackColor = System.Drawing.Color.LightGray;
+			this.panelScrollBarSpace.Dock = System.Windows.Forms.DockStyle.Right;
+			this.panelScrollBarSpace.Location = new System.Drawing.Point(344, 0);
+			this.panelScrollBarSpace.Name = "panelScrollBarSpace";
+			this.panelScrollBarSpace.Size = new System.Drawing.Size(16, 16);
+			this.panelScrollBarSpace.TabIndex = 1;
 			// 
 			// Win32PictureBox
 			// 
@@ -411,7 +411,7 @@ namespace Win32PictureBox
 			
 			// Must run before the clamping below, because the fit modes replace the scale and the
 			// clamp limits depend on it.
-			UpdateImageTopAndScaleWidthSizeMode();
+			UpdateImageTopAndScaleWithSizeMode();
 
 			Size imgSize=new Size((int)(_bmpSize.Width*_imageScale.Width),(int)(_bmpSize.Height*_imageScale.Height));
 			// MaxTop is the largest scroll offset that still fills the panel; for example a 1000
@@ -444,7 +444,7 @@ namespace Win32PictureBox
 		/// <summary>
 		/// sizeModeによって表示画像の位置・拡大率を調整
 		/// </summary>
-		private void UpdateImageTopAndScaleWidthSizeMode(){
+		private void UpdateImageTopAndScaleWithSizeMode(){
 			SizeF tmp=new SizeF(0,0);
 			switch(_sizeMode){
 				case Win32PictureBoxSizeMode.AutoStretch : 
@@ -492,7 +492,7 @@ namespace Win32PictureBox
 			}else{
 				hScrollBar.Value=_imageTop.X;	
 				panelhScrollBar.Height=_scrollBarWidth;
-				panelScroollBarSpace.Width=_scrollBarWidth;
+				panelScrollBarSpace.Width=_scrollBarWidth;
 				
 			}
 			if(_imageTop.Y<0||(!this._enabledScrollbar)||(this._sizeMode==Win32PictureBoxSizeMode.AutoStretch)||(this._sizeMode==Win32PictureBoxSizeMode.AutoStretchAspectSave))

@@ -99,7 +99,7 @@ namespace TetraViewer.Tests
                 Assert.Equal(2, viewer.Children.Length);
                 Assert.DoesNotContain(active, viewer.Children);
 
-                viewer.Click("toolStripButtonWidowCloseAll");
+                viewer.Click("toolStripButtonWindowCloseAll");
                 Assert.Empty(viewer.Children);
 
                 viewer.Click("toolStripMenuItemExit");
