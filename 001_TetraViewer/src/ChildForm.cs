@@ -471,10 +471,10 @@ namespace TetraViewer
             // ShowLen is how many trailing folder names are shown. With 1, "C:\a\b\c.jpg" becomes
             // "...b\c.jpg".
             int ShowLen = 1;
-            String FileName = System.IO.Path.GetDirectoryName(_fileName);
+            String DirectoryName = System.IO.Path.GetDirectoryName(_fileName);
             String TitleNameString = "";
 
-            String[] Showdir = FileName.Split(new Char[] { '\\' });
+            String[] Showdir = DirectoryName.Split(new Char[] { '\\' });
             for (int i = Showdir.Length - ShowLen; i < Showdir.Length; i++)
             {
                 if (i == (Showdir.Length - ShowLen))

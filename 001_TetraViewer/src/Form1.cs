@@ -63,14 +63,14 @@ namespace TetraViewer
             this.toolStripComboBoxZoom.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ComboBox_KeyDown);
             
             //プラグイン
-            string curDir = System.Windows.Forms.Application.StartupPath;
-            DirectoryInfo curDirInfo = new DirectoryInfo(curDir);
+            string startupDir = System.Windows.Forms.Application.StartupPath;
+            DirectoryInfo startupDirInfo = new DirectoryInfo(startupDir);
             // The plug-in library is initialised before any .spi file in the startup folder is
             // loaded.
             Spi_Init();
-            if (Directory.Exists(curDir))
+            if (Directory.Exists(startupDir))
             {
-                foreach (FileInfo fileInfo in curDirInfo.GetFiles("*.spi"))
+                foreach (FileInfo fileInfo in startupDirInfo.GetFiles("*.spi"))
                 {
                     int res = Spi_LoadPlugin(fileInfo.FullName);
                 }

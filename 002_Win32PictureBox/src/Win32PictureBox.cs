@@ -432,14 +432,14 @@ namespace Win32PictureBox
 
 			// Source rectangle is the panel size in bitmap pixels plus 2, so a partly visible
 			// pixel at the right and bottom edges is still copied when the scale is fractional.
-			Size top=new Size((int)(panelImage.Width/_imageScale.Width)+2,(int)(panelImage.Height/_imageScale.Height)+2);
-			Point p=new Point((int)(_imageTop.X/_imageScale.Width),(int)(_imageTop.Y/_imageScale.Height));
-			Size pSize=new Size((int)(top.Width*_imageScale.Width),(int)(top.Height*_imageScale.Height));
+			Size srcSize=new Size((int)(panelImage.Width/_imageScale.Width)+2,(int)(panelImage.Height/_imageScale.Height)+2);
+			Point srcTop=new Point((int)(_imageTop.X/_imageScale.Width),(int)(_imageTop.Y/_imageScale.Height));
+			Size destSize=new Size((int)(srcSize.Width*_imageScale.Width),(int)(srcSize.Height*_imageScale.Height));
 			// Negative offset for the sub-pixel remainder of the scroll position, so the first
 			// source pixel starts partly off the panel and scrolling stays smooth when zoomed in.
-			Point pTop=new Point(-(int)(_imageTop.X%_imageScale.Width),-(int)(_imageTop.Y%_imageScale.Height));
+			Point destTop=new Point(-(int)(_imageTop.X%_imageScale.Width),-(int)(_imageTop.Y%_imageScale.Height));
 			using(Graphics g=panelImage.CreateGraphics())
-				StretchBlt(g,pTop,pSize,_hBitmap,p,top,Win32Support.TernaryRasterOperations.SRCCOPY);
+				StretchBlt(g,destTop,destSize,_hBitmap,srcTop,srcSize,Win32Support.TernaryRasterOperations.SRCCOPY);
 		}
 		/// <summary>
 		/// sizeModeによって表示画像の位置・拡大率を調整
