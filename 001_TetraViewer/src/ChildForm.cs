@@ -378,7 +378,7 @@ namespace TetraViewer
                 else
                 {
                     win32PictureBox1.Hbitmap = hp;
-                    int ret = Spi_GetPluginInfo(srcHandle, 1, picturetype, picturetype.Capacity);
+                    Spi_GetPluginInfo(srcHandle, 1, picturetype, picturetype.Capacity);
                 }
                 long d = 0, e = 0;
                 QueryPerformanceCounter(ref d);

@@ -72,7 +72,7 @@ namespace TetraViewer
             {
                 foreach (FileInfo fileInfo in startupDirInfo.GetFiles("*.spi"))
                 {
-                    int res = Spi_LoadPlugin(fileInfo.FullName);
+                    Spi_LoadPlugin(fileInfo.FullName);
                 }
             }
 
@@ -98,7 +98,7 @@ namespace TetraViewer
                     tmpStr += ", ";
             }
             tmpStr += "|";
-            foreach (string extStr in new Misc().GetExtList())
+            foreach (string extStr in extList)
             {
                 tmpStr += extStr + ";";
             }
@@ -169,7 +169,7 @@ namespace TetraViewer
 				this._imageLinkEnable=false;
 
                 childForm.SizeMode = sizeMode;
-                childForm.ImageScale = (float)scale;
+                childForm.ImageScale = scale;
 				childForm.Show();
 
 				this._imageLinkEnable=true;
@@ -177,7 +177,7 @@ namespace TetraViewer
 			else 
 			{
 				childForm.SizeMode = sizeMode;
-                childForm.ImageScale = (float)scale;
+                childForm.ImageScale = scale;
 				childForm.Show();
 			}
 
@@ -469,8 +469,7 @@ namespace TetraViewer
 			// the iteration.
 			foreach(Form childForm in this.MdiChildren) 
 			{
-				ChildForm ch = (ChildForm)childForm;
-				ch.Close();
+				childForm.Close();
 			}
 		}
 		private void menuItemVersion_Click(object sender, System.EventArgs e)
@@ -541,7 +540,7 @@ namespace TetraViewer
                     ChildForm ch = (ChildForm)childForm;
                     // A right drag moves every window, the active one included. A left drag moves
                     // only the others.
-                    if ((e.Button == MouseButtons.Left) && (ch == (ChildForm)this.ActiveMdiChild))
+                    if ((e.Button == MouseButtons.Left) && (ch == this.ActiveMdiChild))
                     {//ドラッグで移動する場合はアクティブフォームを除く
                         continue;
                     }

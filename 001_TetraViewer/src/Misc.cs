@@ -49,8 +49,7 @@ namespace TetraViewer
                 }
             }
 
-            string[] ret = (string[])extd.ToArray(typeof(string));
-            return ret;
+            return (string[])extd.ToArray(typeof(string));
         }
 
         /// <summary>
@@ -83,8 +82,7 @@ namespace TetraViewer
                 }
             }
 
-            string[] ret2 = (string[])extlist.ToArray(typeof(string));
-            return ret2;
+            return (string[])extlist.ToArray(typeof(string));
         }
     }
 }

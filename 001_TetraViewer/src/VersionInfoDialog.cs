@@ -39,14 +39,6 @@ namespace TetraViewer
                     = (AssemblyCopyrightAttribute)acs[0];
                 copyright = attr.Copyright;
             }
-            object[] ads = asm.GetCustomAttributes(
-                                typeof(AssemblyDescriptionAttribute), false);
-            if (ads != null && ads.Length > 0)
-            {
-                AssemblyDescriptionAttribute attr
-                    = (AssemblyDescriptionAttribute)ads[0];
-                string description = attr.Description;
-            }
 
             // Name and version come from the entry assembly's attributes through Application.
             labelProductName.Text = Application.ProductName;
